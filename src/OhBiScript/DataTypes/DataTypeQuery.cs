@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using OhBiScript.ASTNode;
 using OhBiScript.DataTypes;
 
 namespace OhBiScript.DataTypes
