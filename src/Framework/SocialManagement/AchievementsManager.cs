@@ -83,12 +83,16 @@ namespace Framework.SocialManagement {
 				Log.Trace(string.Format("{0} is not a valid achievements", achievement.Id), "achievements");
 				RemoveAchievement(achievement.Id);
 				SaveAchievements();
-			} else
+			} else {
+				// An entry read from the source or made before enabling gets its platform object now.
+				if (SocialPlatform != null && achievement.SocialAchievement == null)
+					achievement.SocialAchievement = SocialPlatform.CreateAchievement();
 				achievement.ReportProgress(success => {
 					if (!success)
 						return;
 					OnProgressUpdated(achievement);
 				});
+			}
 		}
 
 		Achievement GetAchievement(string id) {
