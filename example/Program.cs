@@ -18,7 +18,7 @@ namespace Example {
 
 		public IEnumerable<Achievement> ReadAchievements() {
 			if (!File.Exists(_path))
-				return null;
+				return new List<Achievement>();
 			using (var file = File.OpenRead(_path))
 				return Serializer.Deserialize<List<Achievement>>(file);
 		}
