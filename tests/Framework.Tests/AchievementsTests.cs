@@ -5,6 +5,7 @@ using System.Linq;
 using Framework.SocialManagement;
 using ProtoBuf;
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 using UnityEngine.SocialPlatforms.GameCenter;
 using Xunit;
 
@@ -20,6 +21,15 @@ namespace Framework.Tests {
 			public void WriteAchievements(IEnumerable<Achievement> achievements) {
 				Stored = achievements.ToList();
 			}
+		}
+
+		class SignedOutPlatform : ISocialPlatform, IAchievement {
+			public string id { get; set; }
+			public double percentCompleted { get; set; }
+			public IAchievement CreateAchievement() { return new SignedOutPlatform(); }
+			public void LoadAchievements(Action<IAchievement[]> callback) { callback(null); }
+			public void LoadAchievementDescriptions(Action<IAchievementDescription[]> callback) { callback(null); }
+			public void ReportProgress(Action<bool> callback) { callback(false); }
 		}
 
 		static Dictionary<string, double> Recorded(GameCenterPlatform platform) {
@@ -79,6 +89,17 @@ namespace Framework.Tests {
 			manager.CompleteAchievement("undeclared");
 			Assert.Equal(100, Recorded(platform)["b"]);
 			Assert.DoesNotContain(source.Stored, a => a.Id == "undeclared");
+		}
+
+		[Fact]
+		public void KeepsStoredProgressWhenSignedOut() {
+			var source = new MemorySource();
+			source.Stored.Add(new Achievement { Id = "old", PercentCompleted = 40 });
+			var manager = new AchievementsManager();
+			manager.Initialize(source);
+			manager.EnableAchievement(new SignedOutPlatform());
+			manager.CompleteAchievement("win");
+			Assert.Equal(new[] { "old" }, source.Stored.Select(a => a.Id));
 		}
 
 		[Fact]

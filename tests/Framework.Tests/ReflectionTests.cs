@@ -11,8 +11,13 @@ namespace Framework.Tests {
 		public static int Volume = 7;
 	}
 
+	public struct ReflectedPoint {
+		public int X;
+	}
+
 	public class ReflectedNode {
 		public ReflectedNode Next;
+		public ReflectedPoint Position;
 		public ReflectedSpeed Speed;
 		public bool Visible;
 		public int Count { get; set; }
@@ -42,15 +47,21 @@ namespace Framework.Tests {
 			Assert.Equal(ReflectedSpeed.Fast, node.Next.Speed);
 			Assert.True(node.SetReflectionValue("Speed", "ReflectedSpeed.Fast"));
 			Assert.Equal(ReflectedSpeed.Fast, node.Speed);
+			Assert.True(node.SetReflectionValue("Speed", "0"));
+			Assert.Equal(ReflectedSpeed.Slow, node.Speed);
 			Assert.True(node.SetReflectionValue("Visible", "on"));
 			Assert.True(node.Visible);
 			Assert.True(node.SetReflectionValue("Visible", "off"));
 			Assert.False(node.Visible);
+			Assert.True(node.SetReflectionValue("Visible", true.ToString()));
+			Assert.True(node.Visible);
 			Assert.True(node.SetReflectionValue("Count", "42"));
 			Assert.Equal(42, node.Count);
 			var list = new List<int>();
 			Assert.True(node.SetReflectionValue("Tag", list));
 			Assert.Same(list, node.Tag);
+			Assert.True(node.SetReflectionValue("Next.Position.X", "5"));
+			Assert.Equal(5, node.Next.Position.X);
 			Assert.False(node.SetReflectionValue("Missing", "1"));
 		}
 

@@ -43,10 +43,12 @@ namespace Framework.Reflection {
 		public static bool SetReflectionValue(this object obj, string property, object value) {
 			var current = obj;
 			var path = property.Split('.');
+			var owners = new object[path.Length];
 			string finalStatement;
 			Type finalType;
 
 			for (int i = 0; i < path.Length - 1; i++) {
+				owners[i] = current;
 				current = current.GetContentValue(path[i]);
 				if (current == null)
 					return false;
@@ -61,6 +63,11 @@ namespace Framework.Reflection {
 			if (value is string)
 				castedValue = CastPropertyValue(finalType, value as string);
 			var result = current.SetContentValue(finalStatement, castedValue);
+			// A struct read on the way is a boxed copy, so each one is written back into its owner.
+			for (int i = path.Length - 2; result && i >= 0 && current.GetType().IsValueType; i--) {
+				result = owners[i].SetContentValue(path[i], current);
+				current = owners[i];
+			}
 			return result;
 		}
 
@@ -90,9 +97,15 @@ namespace Framework.Reflection {
 
 				if (Enum.IsDefined(enumType, enumValue))
 					return Enum.Parse(enumType, enumValue);
+
+				long number;
+				if (long.TryParse(value, out number))
+					return Enum.ToObject(enumType, number);
 			}
-			if (type == typeof(bool))
+			if (type == typeof(bool)) {
+				value = value.ToLowerInvariant();
 				return value == "1" || value == "true" || value == "on" || value == "checked";
+			}
 			
 			if (type == typeof(Uri))
 				return new Uri(Convert.ToString(value));
@@ -195,7 +208,7 @@ namespace Framework.Reflection {
 			else
 				members = obj.GetType().GetMember(property);
 
-			// Returns true once a member of that name exists.
+			// Returns true once a member of that name exists and can be written.
 			if (members.Length == 0)
 				return false;
 
@@ -211,6 +224,8 @@ namespace Framework.Reflection {
 			} else if (member is PropertyInfo) {
 				var casted = member as PropertyInfo;
 				var method = casted.GetSetMethod();
+				if (method == null)
+					return false;
 				objRef = method.IsStatic ? null : obj;
 				casted.SetValue(objRef, value, null);
 			}

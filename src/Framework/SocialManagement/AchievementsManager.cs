@@ -166,14 +166,15 @@ namespace Framework.SocialManagement {
 				MergeInProgressAchievements(inProgress);
 			if (descriptions != null)
 				SetAchievementsDescription(descriptions);
-			// Either array can be null when the user is not signed in; the removal below still
-			// runs.
+			// Either array can be null, or the descriptions empty, when the user is not signed in;
+			// then nothing is removed and unknown ids are not dropped, so stored progress is kept.
 			if (inProgress == null || descriptions == null)
 				Log.Trace("Achievements can only be fetched when the user is authenticated, or able to return in progress achievements.");
-			RemoveInvalidAchievement();
+			if (_achievements.Count > 0)
+				RemoveInvalidAchievement();
 			Log.Trace(string.Format("{0} achievements available", _achievements.Count), "achievements");
 			Log.Trace(string.Format("{0} achievements In-progress/unlocked", _inProgressAchievements.Count), "achievements");
-			_achievementsFetched = true;
+			_achievementsFetched = _achievements.Count > 0;
 		}
 
 		void MergeInProgressAchievements(IAchievement[] inProgress) {
