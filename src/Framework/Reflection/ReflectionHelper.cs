@@ -37,8 +37,8 @@ namespace Framework.Reflection {
 
 		/// <summary>
 		/// Every segment but the last is read; the last is written. Returns false if a step is null
-		/// or the last member is unknown. Strings are converted to the member's type; other values
-		/// are passed as they are.
+		/// or the last member is unknown or cannot be written. Strings are converted to the member's
+		/// type; other values are passed as they are.
 		/// </summary>
 		public static bool SetReflectionValue(this object obj, string property, object value) {
 			var current = obj;
