@@ -86,21 +86,20 @@ namespace Framework.Reflection {
 				return null;
 			
 			if (type.IsEnum) {
-				var enumType = type;
-				if (Enum.IsDefined(enumType, value))
-					return Enum.Parse(enumType, value);
+				if (Enum.IsDefined(type, value))
+					return Enum.Parse(type, value);
 
 				// Accepts a qualified form such as "Mode.Fast" by using only the part after the
 				// last dot.
 				var enumSplit = value.Split('.');
 				var enumValue = enumSplit[enumSplit.Length - 1];
 
-				if (Enum.IsDefined(enumType, enumValue))
-					return Enum.Parse(enumType, enumValue);
+				if (Enum.IsDefined(type, enumValue))
+					return Enum.Parse(type, enumValue);
 
 				long number;
 				if (long.TryParse(value, out number))
-					return Enum.ToObject(enumType, number);
+					return Enum.ToObject(type, number);
 			}
 			if (type == typeof(bool)) {
 				value = value.ToLowerInvariant();
@@ -108,7 +107,7 @@ namespace Framework.Reflection {
 			}
 			
 			if (type == typeof(Uri))
-				return new Uri(Convert.ToString(value));
+				return new Uri(value);
 
 			// Convert.ChangeType uses the current culture, so parsing numbers depends on it.
 			return Convert.ChangeType(value, type);
