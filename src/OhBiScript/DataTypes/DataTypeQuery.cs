@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using OhBiScript.DataTypes;
-
 namespace OhBiScript.DataTypes
 {
 	/// <summary>
